@@ -1,0 +1,32 @@
+using System;
+using System.Media;
+using System.Windows.Forms;
+
+namespace MotivateDesktop
+{
+    internal enum ScreenRatio
+    {
+        /// <summary>
+        /// NO_MATCH marks a screen whose aspect ratio is none of the three listed ratios.
+        /// </summary>
+        SixteenByTen, SixteenByNine, FourByThree, NO_MATCH
+    }
+
+    internal enum WallpaperFormat
+    {
+        /// <summary>
+        /// MISSING stands for no usable wallpaper format.
+        /// </summary>
+        JPG, PNG, MISSING
+    }
+
+    public struct UpdateInformation
+    {
+        public bool NeedUpdate;
+        public string Version;
+        public string GetURL;
+        public string WhatsNew;
+        public string DownloadURL;
+        public string ZipInnerPath;
+    }
+}
