@@ -94,7 +94,8 @@ namespace CybeRo
             label_progress.Text="正在复制新文件...";
             Process copyProcess = new Process();
             copyProcess.StartInfo.FileName = "xcopy";
-            copyProcess.StartInfo.Arguments = "/S /Y \"" + this.unzipedPath + UpdateInfo.ZipInnerPath + "\\*.*\" \"" + UpdateInfo.TargetPath + "\\\"";
+            // The trailing backslash is doubled, so it does not escape the closing quote.
+            copyProcess.StartInfo.Arguments = "/S /Y \"" + this.unzipedPath + UpdateInfo.ZipInnerPath + "\\*.*\" \"" + UpdateInfo.TargetPath + "\\\\\"";
             copyProcess.StartInfo.CreateNoWindow = true;
             copyProcess.StartInfo.UseShellExecute = false;
             copyProcess.Start();
