@@ -24,6 +24,10 @@ namespace MotivateDesktop
 
         private void SettingsWindow_Load(object sender, EventArgs e)
         {
+            // Load runs once: Mono raises it again each time the handle is recreated, which
+            // changing ShowInTaskbar does.
+            this.Load -= this.SettingsWindow_Load;
+
             // 迁移设置以保留用户设置
             if (Properties.Settings.Default.NeedUpdate)
             {
@@ -47,8 +51,12 @@ namespace MotivateDesktop
             }
             else
             {
-                this.Hide();
-                this.ShowInTaskbar = false;
+                // Load runs while the form is being shown, so hiding waits until it is up.
+                this.BeginInvoke(new MethodInvoker(() =>
+                {
+                    this.ShowInTaskbar = false;
+                    this.Hide();
+                }));
             }
 
             MotivateDesktopUtility.TestVersion();
@@ -509,9 +517,10 @@ namespace MotivateDesktop
             // Cross-thread checking is switched off only for this label write, so it can run from
             // the updater's completion as well as the UI thread. The flag is process-wide, which
             // is why it is restored right after.
+            bool checkCrossThreadCalls = Control.CheckForIllegalCrossThreadCalls;
             Control.CheckForIllegalCrossThreadCalls = false;
             this.label_LastCheck.Text = "上次检查：" + Properties.Settings.Default.LastCheckUpdate.ToString("yyyy年M月d日");
-            Control.CheckForIllegalCrossThreadCalls = true;
+            Control.CheckForIllegalCrossThreadCalls = checkCrossThreadCalls;
         }
 
         /**
