@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -35,6 +36,22 @@ namespace MotivateDesktop
             catch (WebException ex)
             {
                 return ex.Response != null;
+            }
+        }
+
+        /// <summary>
+        /// 用默认的浏览器或文件管理器打开网址或文件夹。Mono 的 Process.Start 找到 xdg-open 后并不启动它，
+        /// 所以在 Unix 上直接交给 xdg-open
+        /// </summary>
+        public static void Open(string target)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false });
+            }
+            else
+            {
+                Process.Start(target);
             }
         }
 

@@ -307,7 +307,7 @@ namespace MotivateDesktop
             // starts it.
             new Thread(new ThreadStart(() =>
                 {
-                    Process.Start("http://wallpaper-home.example");
+                    MotivateDesktopUtility.Open("http://wallpaper-home.example");
                 })).Start();
 
         }
@@ -341,7 +341,7 @@ namespace MotivateDesktop
         {
             if (Directory.Exists(textBox_saveLoc.Text))
             {
-                Process.Start(textBox_saveLoc.Text);
+                MotivateDesktopUtility.Open(textBox_saveLoc.Text);
             }
             else
             {
@@ -353,7 +353,7 @@ namespace MotivateDesktop
         {
             new Thread(new ThreadStart(() =>
             {
-                Process.Start("http://author-blog.example/entries/blog/motivate-desktop");
+                MotivateDesktopUtility.Open("http://author-blog.example/entries/blog/motivate-desktop");
             })).Start();
         }
 
