@@ -9,44 +9,45 @@ namespace Tests
 {
     public class CybeRoTests : IDisposable
     {
-        const int Port = 18431;
-        readonly string root = Path.Combine(Path.GetTempPath(), "cybero-test-" + Guid.NewGuid().ToString("N"));
-        readonly string target;
-        readonly Process server;
+        public class Updater : Gui.Runner
+        {
+            protected override void Start() { this.Main(typeof(CybeRo.Form1)); }
+        }
+
+        readonly string target = Path.Combine(Gui.Root, "target");
         // In a test the program's folder is the test host's: unzip.exe must stand there.
         readonly string startup = Application.StartupPath;
 
         public CybeRoTests()
         {
-            this.target = Path.Combine(this.root, "target");
             Directory.CreateDirectory(this.target);
-            string site = Path.Combine(this.root, "site", "127.0.0.1");
-            Directory.CreateDirectory(site);
-            using (ZipArchive zip = ZipFile.Open(Path.Combine(site, "u.zip"), ZipArchiveMode.Create))
+            using (var zip = new MemoryStream())
             {
-                using (StreamWriter w = new StreamWriter(zip.CreateEntry("MotivateDesktop/a.txt").Open())) w.Write("a");
-                using (StreamWriter w = new StreamWriter(zip.CreateEntry("MotivateDesktop/sub/b.txt").Open())) w.Write("b");
+                using (ZipArchive archive = new ZipArchive(zip, ZipArchiveMode.Create))
+                {
+                    using (StreamWriter w = new StreamWriter(archive.CreateEntry("MotivateDesktop/a.txt").Open())) w.Write("a");
+                    using (StreamWriter w = new StreamWriter(archive.CreateEntry("MotivateDesktop/sub/b.txt").Open())) w.Write("b");
+                }
+                Gui.Serve("update-host.example", "files/u.zip", zip.ToArray());
             }
             File.Copy(Path.Combine(Gui.Stubs, "unzip.exe"), Path.Combine(this.startup, "unzip.exe"), true);
-            this.server = Gui.Serve(Path.Combine(this.root, "site"), Port);
         }
 
         public void Dispose()
         {
-            this.server.Kill();
             File.Delete(Path.Combine(this.startup, "unzip.exe"));
-            Directory.Delete(this.root, true);
+            Directory.Delete(this.target, true);
         }
 
         string[] Args(string zip, string processNames)
         {
-            return new[] { "http://127.0.0.1:" + Port + "/" + zip, this.target, "\\MotivateDesktop", "http://127.0.0.1:" + Port + "/", processNames };
+            return new[] { "http://update-host.example/files/" + zip, this.target, "\\MotivateDesktop", "http://update-host.example/", processNames };
         }
 
         [Fact]
         public void Update_DownloadsUnpacksCopiesAndCleansUp()
         {
-            var said = Gui.Run(typeof(CybeRo.Form1), this.Args("u.zip", "no-such-process"), text => DialogResult.OK);
+            var said = Gui.Run<Updater>(text => DialogResult.OK, this.Args("u.zip", "no-such-process"));
 
             Assert.Equal(new[] { "完成: 更新完成！" }, said);
             Assert.Equal("a", File.ReadAllText(Path.Combine(this.target, "a.txt")));
@@ -59,14 +60,14 @@ namespace Tests
         public void Update_WaitsWhileTheAppRuns_RetryCopiesAfterItEnds()
         {
             Process app = Process.Start("sleep", "60");
-            var said = Gui.Run(typeof(CybeRo.Form1), this.Args("u.zip", "sleep"), text =>
+            var said = Gui.Run<Updater>(text =>
             {
                 if (!text.StartsWith("无法更新")) return DialogResult.OK;
                 Assert.False(File.Exists(Path.Combine(this.target, "a.txt")));
                 app.Kill();
                 app.WaitForExit();
                 return DialogResult.Retry;
-            });
+            }, this.Args("u.zip", "sleep"));
 
             Assert.Equal(new[] { "无法更新: 为了安装更新，请先关闭 sleep，然后点击重试...", "完成: 更新完成！" }, said);
             Assert.True(File.Exists(Path.Combine(this.target, "sub", "b.txt")));
@@ -77,7 +78,7 @@ namespace Tests
         {
             using (Process app = Process.Start("sleep", "60"))
             {
-                var said = Gui.Run(typeof(CybeRo.Form1), this.Args("u.zip", "sleep"), text => DialogResult.Cancel);
+                var said = Gui.Run<Updater>(text => DialogResult.Cancel, this.Args("u.zip", "sleep"));
                 app.Kill();
 
                 Assert.Equal(new[] { "无法更新: 为了安装更新，请先关闭 sleep，然后点击重试..." }, said);
@@ -88,7 +89,7 @@ namespace Tests
         [Fact]
         public void FewerThanFiveArguments_SaysSoAndExits()
         {
-            var said = Gui.Run(typeof(CybeRo.Form1), new[] { "http://127.0.0.1:" + Port + "/u.zip", this.target }, text => DialogResult.OK);
+            var said = Gui.Run<Updater>(text => DialogResult.OK, "http://update-host.example/files/u.zip", this.target);
 
             Assert.Equal(new[] { ": 参数传递错误！\n你不应该执行此程序，此程序应由其调用进程调用。" }, said);
             Assert.Empty(Directory.GetFileSystemEntries(this.target));
@@ -97,7 +98,7 @@ namespace Tests
         [Fact]
         public void UnservedDownload_SaysItCannotDownloadAndCloses()
         {
-            var said = Gui.Run(typeof(CybeRo.Form1), this.Args("missing.zip", "no-such-process"), text => DialogResult.OK);
+            var said = Gui.Run<Updater>(text => DialogResult.OK, this.Args("missing.zip", "no-such-process"));
 
             Assert.Single(said);
             Assert.StartsWith("错误: 无法下载更新...", said[0]);
