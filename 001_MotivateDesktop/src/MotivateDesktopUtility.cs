@@ -131,7 +131,7 @@ namespace MotivateDesktop
                 {
                     showBalloon();
                 }
-            })).Start();
+            })) { IsBackground = true }.Start();  // 退出时不必等预览窗口关闭
         }
     }
 }
