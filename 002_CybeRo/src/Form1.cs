@@ -162,7 +162,15 @@ namespace CybeRo
 
         private void button_go2downloadPage_Click(object sender, EventArgs e)
         {
-            Process.Start(UpdateInfo.DownloadPage);
+            // Mono 的 Process.Start 找到 xdg-open 后并不启动它，所以在 Unix 上直接交给 xdg-open
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + UpdateInfo.DownloadPage + "\"");
+            }
+            else
+            {
+                Process.Start(UpdateInfo.DownloadPage);
+            }
             this.Close();
         }
     }
