@@ -27,6 +27,8 @@ namespace Tests
                 {
                     using (StreamWriter w = new StreamWriter(archive.CreateEntry("MotivateDesktop/a.txt").Open())) w.Write("a");
                     using (StreamWriter w = new StreamWriter(archive.CreateEntry("MotivateDesktop/sub/b.txt").Open())) w.Write("b");
+                    // So many that unzip's listing of them outgrows a pipe's buffer.
+                    for (int i = 0; i < 2000; i++) archive.CreateEntry("MotivateDesktop/many/" + i + ".txt");
                 }
                 Gui.Serve("update-host.example", "files/u.zip", zip.ToArray());
             }
@@ -52,6 +54,7 @@ namespace Tests
             Assert.Equal(new[] { "完成: 更新完成！" }, said);
             Assert.Equal("a", File.ReadAllText(Path.Combine(this.target, "a.txt")));
             Assert.Equal("b", File.ReadAllText(Path.Combine(this.target, "sub", "b.txt")));
+            Assert.Equal(2000, Directory.GetFiles(Path.Combine(this.target, "many")).Length);
             Assert.False(File.Exists(Path.Combine(this.startup, "tmp.zip")));
             Assert.False(Directory.Exists(Path.Combine(this.startup, "unziped")));
         }
@@ -84,6 +87,26 @@ namespace Tests
                 Assert.Equal(new[] { "无法更新: 为了安装更新，请先关闭 sleep，然后点击重试..." }, said);
                 Assert.Empty(Directory.GetFileSystemEntries(this.target));
             }
+        }
+
+        [Fact]
+        public void UnpackOrCopyFailure_SaysSo_NotThatItIsComplete()
+        {
+            Gui.Serve("update-host.example", "files/bad.zip", new byte[] { 1, 2, 3 });
+            var said = Gui.Run<Updater>(text => DialogResult.OK, this.Args("bad.zip", "no-such-process"));
+
+            Assert.Single(said);
+            Assert.StartsWith("错误: 无法解包更新...", said[0]);
+            Assert.Empty(Directory.GetFileSystemEntries(this.target));
+
+            // The target folder can't be made, as its parent is a file.
+            File.WriteAllText(Path.Combine(this.target, "file"), "");
+            string[] args = this.Args("u.zip", "no-such-process");
+            args[1] = Path.Combine(this.target, "file", "app");
+            said = Gui.Run<Updater>(text => DialogResult.OK, args);
+
+            Assert.Single(said);
+            Assert.StartsWith("错误: 无法复制新文件...", said[0]);
         }
 
         [Fact]

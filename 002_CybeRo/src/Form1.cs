@@ -55,6 +55,7 @@ namespace CybeRo
                 rm_process.StartInfo.CreateNoWindow = true;
                 rm_process.Start();
                 rm_process.WaitForExit();
+                rm_process.Dispose();
             }
         }
 
@@ -81,7 +82,17 @@ namespace CybeRo
             label_status.Text = "正在安装更新.";
             label_progress.Text = "正在解包...";
             this.button_go2downloadPage.Enabled = false;
+            // unzip 的输出须读完，否则管道写满后 unzip 停住，WaitForExit 永远等下去
+            unzipProcess.StandardOutput.ReadToEnd();
             unzipProcess.WaitForExit();
+            int unzipExitCode = unzipProcess.ExitCode;
+            unzipProcess.Dispose();
+            if (unzipExitCode != 0)
+            {
+                MessageBox.Show("无法解包更新...\nunzip 退出代码：" + unzipExitCode, "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                this.Close();
+                return;
+            }
             moveToTargetDir();
         }
 
@@ -100,6 +111,14 @@ namespace CybeRo
             copyProcess.StartInfo.UseShellExecute = false;
             copyProcess.Start();
             copyProcess.WaitForExit();
+            int copyExitCode = copyProcess.ExitCode;
+            copyProcess.Dispose();
+            if (copyExitCode != 0)
+            {
+                MessageBox.Show("无法复制新文件...\nxcopy 退出代码：" + copyExitCode, "错误", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                this.Close();
+                return;
+            }
             delTempFile();
         }
 
