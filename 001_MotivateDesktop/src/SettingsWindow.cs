@@ -377,7 +377,6 @@ namespace MotivateDesktop
                     // The executable path is quoted so a path containing spaces still launches.
                     // IsAutoStart compares against this exact quoted form.
                     key.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\"");
-                    loc.Close();
                 }
                 catch (Exception ex)
                 {
@@ -391,12 +390,13 @@ namespace MotivateDesktop
                     // DeleteValue throws when the value is absent. That is ignored, so turning off
                     // an entry that doesn't exist is a no-op.
                     key.DeleteValue(Application.ProductName);  //删除启动项
-                    loc.Close();
                 }
                 catch (Exception)
                 {
                 }
             }
+            // The Run subkey is closed whichever way the change went.
+            key.Close();
         }
 
         private bool IsAutoStart()
@@ -405,7 +405,7 @@ namespace MotivateDesktop
             RegistryKey key = loc.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run\\");
             object obj;
             obj = key.GetValue(Application.ProductName);
-            loc.Close();
+            key.Close();
             if (obj != null)
             {
                 // A stale path is rewritten to the current executable, and the entry still counts
