@@ -61,7 +61,7 @@ namespace MotivateDesktop
         public static void StartCheckWallpaper(NotifyIcon notifyIcon)
         {
             // 从界面线程调用时，气泡回到界面线程上显示
-            SynchronizationContext caller = SynchronizationContext.Current;
+            SynchronizationContext caller = SynchronizationContext.Current ?? new SynchronizationContext();
             new Thread(new ThreadStart(() =>
             {
                 List<WallpaperInfo> wallpapers;
@@ -117,20 +117,12 @@ namespace MotivateDesktop
                 {
                     text += "\n你错过了 " + missed + " 张壁纸";
                 }
-                MethodInvoker showBalloon = () =>
+                caller.Post(state =>
                 {
                     notifyIcon.BalloonTipTitle = "Motivate Desktop";
                     notifyIcon.BalloonTipText = text;
                     notifyIcon.ShowBalloonTip(3000);
-                };
-                if (caller != null)
-                {
-                    caller.Post(state => showBalloon(), null);
-                }
-                else
-                {
-                    showBalloon();
-                }
+                }, null);
             })) { IsBackground = true }.Start();  // 退出时不必等预览窗口关闭
         }
     }
