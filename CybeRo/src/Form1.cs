@@ -211,8 +211,7 @@ namespace CybeRo
                 UpdateInfo.TargetPath = info[1];
                 UpdateInfo.ZipInnerPath = info[2];
                 UpdateInfo.DownloadPage = info[3];
-                string processNames = info[4];
-                AppProcessNames = processNames.Split(',');
+                AppProcessNames = info[4].Split(',');
             }
             catch
             {

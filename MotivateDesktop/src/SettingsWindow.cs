@@ -380,7 +380,7 @@ namespace MotivateDesktop
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show(ex.Message.ToString(), "增加开机启动项出错", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(ex.Message, "增加开机启动项出错", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else
@@ -403,8 +403,7 @@ namespace MotivateDesktop
         {
             RegistryKey loc = Microsoft.Win32.Registry.CurrentUser;
             RegistryKey key = loc.CreateSubKey("SOFTWARE\\\\Microsoft\\\\Windows\\\\CurrentVersion\\\\Run\\");
-            object obj;
-            obj = key.GetValue(Application.ProductName);
+            object obj = key.GetValue(Application.ProductName);
             key.Close();
             if (obj != null)
             {
