@@ -4,19 +4,19 @@ using System.Windows.Forms;
 
 namespace MotivateDesktop
 {
+    /// <summary>
+    /// NO_MATCH marks a screen whose aspect ratio is none of the three listed ratios.
+    /// </summary>
     internal enum ScreenRatio
     {
-        /// <summary>
-        /// NO_MATCH marks a screen whose aspect ratio is none of the three listed ratios.
-        /// </summary>
         SixteenByTen, SixteenByNine, FourByThree, NO_MATCH
     }
 
+    /// <summary>
+    /// MISSING stands for no usable wallpaper format.
+    /// </summary>
     internal enum WallpaperFormat
     {
-        /// <summary>
-        /// MISSING stands for no usable wallpaper format.
-        /// </summary>
         JPG, PNG, MISSING
     }
 
